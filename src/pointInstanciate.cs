@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns enemyToSpawn at this point's position and rotation every timeWaitToSpawn seconds.
+/// </summary>
+public class pointInstanciate : MonoBehaviour
+{
+    public GameObject enemyToSpawn;
+    public float timeWaitToSpawn = 3;
+    private float timetowait;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        timetowait += Time.deltaTime;
+
+        // Strictly greater than, so the first spawn waits the full delay; leftover time is dropped
+        // when the timer resets.
+        if (timeWaitToSpawn < timetowait)
+        {
+            Instantiate(enemyToSpawn,this.transform.position, transform.rotation);
+            timetowait = 0;
+        }
+    }
+}
