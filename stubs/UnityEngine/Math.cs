@@ -18,7 +18,7 @@ namespace UnityEngine
         {
             float dx = target.x - current.x, dy = target.y - current.y;
             float distance = (float)Math.Sqrt(dx * dx + dy * dy);
-            if (distance <= maxDistanceDelta || distance == 0)
+            if (distance <= maxDistanceDelta)
             {
                 return target;
             }
