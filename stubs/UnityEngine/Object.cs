@@ -11,6 +11,17 @@ namespace UnityEngine
     {
         public string name { get; set; }
 
+        /// <summary>As in Unity, an object that has left the scene compares equal to null.</summary>
+        public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (Gone(a) && Gone(b));
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public override bool Equals(object other) => base.Equals(other);
+
+        public override int GetHashCode() => base.GetHashCode();
+
+        static bool Gone(Object o) => o is null || (o as GameObject ?? ((Component)o).gameObject).gone;
+
         /// <summary>
         /// Copies original's object with its scripts' field values into the scene; references to the
         /// original object or its parts point at the copy's. Returns the copy's matching part.
@@ -65,6 +76,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
+        internal bool gone;
 
         public GameObject(string name)
         {

@@ -28,14 +28,14 @@ namespace UnityEngine
         /// <summary>Every object not kept by DontDestroyOnLoad leaves; then build makes the next scene.</summary>
         public static void Load(Action build)
         {
-            objects.RemoveAll(o => !kept.Contains(o));
+            Leave(o => !kept.Contains(o));
             build();
         }
 
         /// <summary>Empties the whole stand-in; the scripts' own statics stay.</summary>
         public static void Clear()
         {
-            objects.Clear();
+            Leave(o => true);
             destroyed.Clear();
             kept.Clear();
             touching.Clear();
@@ -60,9 +60,15 @@ namespace UnityEngine
             running.ForEach(script => Call(script, "FixedUpdate"));
             Collide();
             running.ForEach(script => Call(script, "Update"));
-            objects.RemoveAll(destroyed.Contains);
+            Leave(destroyed.Contains);
             destroyed.Clear();
             Input.EndFrame();
+        }
+
+        static void Leave(Predicate<GameObject> match)
+        {
+            objects.FindAll(match).ForEach(o => o.gone = true);
+            objects.RemoveAll(match);
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>
