@@ -15,9 +15,12 @@ public class DestroiMusicaAntiga : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame; after the first destroy the reference is gone, so later calls pass a
-        // destroyed object.
-        Destroy(musica.gameObject);
+        // Runs every frame; after the first destroy, or where there was no musica1, the reference
+        // reads as null.
+        if (musica != null)
+        {
+            Destroy(musica.gameObject);
+        }
     }
 
 

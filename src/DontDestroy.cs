@@ -3,20 +3,22 @@ using UnityEngine;
 public class DontDestroy : MonoBehaviour
 {
     /// <summary>
-    /// Static so the flag survives scene loads; only the first instance ever marked is kept across
-    /// scenes.
+    /// Static so it survives scene loads: the object kept across scenes, null once it is destroyed.
     /// </summary>
-    static bool leu = false;
+    static GameObject leu;
 
     // Start is called before the first frame update
     void Start()
     {
-        if (!leu)
+        if (leu == null)
         {
-            // Later copies of this object in reloaded scenes are not marked, so they are destroyed
-            // with their scene.
             DontDestroyOnLoad(transform.gameObject);
-            leu = true;
+            leu = transform.gameObject;
+        }
+        else
+        {
+            // A copy in a reloaded scene while the kept object lives would play twice.
+            Destroy(transform.gameObject);
         }
     }
 

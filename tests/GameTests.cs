@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -230,11 +231,19 @@ public class GameTests
     public void TheMenuMusicSurvivesTheLoadAndTheGameRemovesIt()
     {
         Scene.Clear();
-        Scenes.Load(Scenes.Menu);
-        GameObject musica = GameObject.Find("musica1");
-        Scenes.Load(Scenes.Game);
+        Run("menu", "menu");
+        GameObject musica = Assert.Single(Scene.Objects, o => o.name == "musica1");
+        Run("game");
         Assert.Same(musica, GameObject.Find("DestroiMusicaAntiga").GetComponent<DestroiMusicaAntiga>().musica);
         Assert.Null(GameObject.Find("musica1"));
+
+        var errors = new StringWriter();
+        System.Console.SetError(errors);
+        Run("menu", "game");
+        Assert.NotNull(GameObject.Find("DestroiMusicaAntiga").GetComponent<DestroiMusicaAntiga>().musica);
+        Run("game");
+        System.Console.SetError(new StreamWriter(System.Console.OpenStandardError()) { AutoFlush = true });
+        Assert.Equal("", errors.ToString());
     }
 
     [Fact]
