@@ -237,12 +237,13 @@ public class GameTests
         Assert.Same(musica, GameObject.Find("DestroiMusicaAntiga").GetComponent<DestroiMusicaAntiga>().musica);
         Assert.Null(GameObject.Find("musica1"));
 
+        TextWriter standardError = System.Console.Error;
         var errors = new StringWriter();
         System.Console.SetError(errors);
         Run("menu", "game");
         Assert.NotNull(GameObject.Find("DestroiMusicaAntiga").GetComponent<DestroiMusicaAntiga>().musica);
         Run("game");
-        System.Console.SetError(new StreamWriter(System.Console.OpenStandardError()) { AutoFlush = true });
+        System.Console.SetError(standardError);
         Assert.Equal("", errors.ToString());
     }
 
