@@ -5,15 +5,15 @@ public class DontDestroy : MonoBehaviour
     /// <summary>
     /// Static so it survives scene loads: the object kept across scenes, null once it is destroyed.
     /// </summary>
-    static GameObject leu;
+    static GameObject kept;
 
     // Start is called before the first frame update
     void Start()
     {
-        if (leu == null)
+        if (kept == null)
         {
             DontDestroyOnLoad(transform.gameObject);
-            leu = transform.gameObject;
+            kept = transform.gameObject;
         }
         else
         {
