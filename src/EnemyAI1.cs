@@ -9,7 +9,7 @@ public class EnemyAI1 : MonoBehaviour
     public float speed = 3;
     public GameObject ShootFire;
     public float timeWaitToSpawn = 3;
-    private float timetowait;
+    private float timeWaited;
 
     // Start is called before the first frame update
     void Start()
@@ -23,14 +23,14 @@ public class EnemyAI1 : MonoBehaviour
         //down
         transform.position = transform.position + new Vector3(0, Vector3.down.y * speed * Time.deltaTime, 0);
 
-        timetowait += Time.deltaTime;
+        timeWaited += Time.deltaTime;
 
         // The timer resets to 0 rather than subtracting, so leftover time is dropped; with 3 s the
         // gap is just over 3 s.
-        if (timeWaitToSpawn < timetowait)
+        if (timeWaitToSpawn < timeWaited)
         {
             Instantiate(ShootFire, this.transform.position, ShootFire.transform.rotation);
-            timetowait = 0;
+            timeWaited = 0;
         }
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class fire1 : MonoBehaviour
 {
     public float speed;
-    private float timetowait;
+    private float timeWaited;
     public float timeWaitToSpawn;
     public GameObject pivot;
     // Start is called before the first frame update
@@ -20,9 +20,9 @@ public class fire1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timetowait += Time.deltaTime;
+        timeWaited += Time.deltaTime;
 
-        if (timeWaitToSpawn < timetowait)
+        if (timeWaitToSpawn < timeWaited)
         {
             // Destroy is asked again each frame after the delay until pivot is gone.
             Destroy(pivot);

@@ -7,7 +7,7 @@ public class pointInstanciate : MonoBehaviour
 {
     public GameObject enemyToSpawn;
     public float timeWaitToSpawn = 3;
-    private float timetowait;
+    private float timeWaited;
 
     // Start is called before the first frame update
     void Start()
@@ -20,14 +20,14 @@ public class pointInstanciate : MonoBehaviour
     {
 
 
-        timetowait += Time.deltaTime;
+        timeWaited += Time.deltaTime;
 
         // Strictly greater than, so the first spawn waits the full delay; leftover time is dropped
         // when the timer resets.
-        if (timeWaitToSpawn < timetowait)
+        if (timeWaitToSpawn < timeWaited)
         {
             Instantiate(enemyToSpawn,this.transform.position, transform.rotation);
-            timetowait = 0;
+            timeWaited = 0;
         }
     }
 }
